@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using Facebook;
+
+using quinielonModel;
+using System.Collections.Generic;
+using System.Data.Objects;
+
+public partial class Default2 : System.Web.UI.Page
+{
+    protected Label labQuePaso;
+    protected Label labFecha;
+    protected Label labJornada1;
+    protected Label labJornada;
+    protected Label Label2;
+    protected Table Table1;
+    protected Label Label1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        string code = Request["code"];
+
+        string token = "";
+
+        quinielonEntities db = new quinielonEntities();
+
+        if (code != null)
+        {
+            FacebookOAuthClient oAuth = new FacebookOAuthClient();
+
+            facebookApp fb_app = Utils.getAppInfo();
+
+            oAuth.AppId = fb_app.appId;
+            oAuth.AppSecret = fb_app.appSecret;
+            oAuth.RedirectUri = new Uri("http://pool-site.example/chiquiniela/home.aspx");
+
+            var result = (IDictionary<string, object>)oAuth.ExchangeCodeForAccessToken(code);
+            token = result.Values.ElementAt(0).ToString();
+
+            FacebookClient fb = new FacebookClient(token);
+
+            var user_fb = (IDictionary<string, object>)fb.Get("/me");
+
+            string FBUID = (string)user_fb["id"];
+            Session["userFB"] = user_fb;
+
+            usuario user_local = (from u in db.usuario where u.id_fb.Equals(FBUID) select u).FirstOrDefault();
+
+            if (user_local == null)
+            {
+                db.Dispose();              
+                Response.Redirect("invitado.aspx");
+            }
+            Session["user"] = user_local;
+
+            usuariosLog user_session = new usuariosLog();
+            user_session.fb_date_connected = DateTime.UtcNow;
+            user_session.fb_session = token;
+            user_session.fb_user_id = long.Parse((string)user_fb["id"]);
+            user_session.email = (string)user_fb["email"];
+            db.usuariosLog.AddObject(user_session);
+            db.SaveChanges();
+        }
+
+        mostarAciertosUsuario(db);
+        db.Dispose();
+
+    }
+
+}
