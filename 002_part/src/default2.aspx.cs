@@ -267,6 +267,29 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         }  
     }
     
+    // Guarda los resultados marcados en todas las columnas de la quiniela activa, cuenta los aciertos y los publica
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        if (!todasRellenas())
+        {
+            Label1.Text = "Faltan partidos por marcar: marca el resultado de todos antes de guardar.";
+            return;
+        }
+
+        quinielonModel.quinielonEntities db = new quinielonModel.quinielonEntities();
+        IQueryable<quinielonModel.partido> partidos = db.partido.Where(p => p.columna.quiniela.activa == true)
+            .OrderBy(p => p.columna.id).ThenBy(p => p.n_partido);
+
+        // La fila n de la tabla es la del partido n; su "seleccionado" es "1", "3" (X) o "2"
+        foreach (quinielonModel.partido p in partidos)
+            p.resultado = Table1.Rows[p.n_partido.Value].Attributes["seleccionado"];
+
+        calcularAciertos(db, partidos);
+        db.SaveChanges();
+        publicarAciertos(db);
+        db.Dispose();
+    }
+
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {    
         CambiaPronosticoPostBack(((ImageButton)sender).ID);

@@ -12,14 +12,6 @@ using System.Data.Objects;
 
 public partial class Default2 : System.Web.UI.Page
 {
-    protected Label labQuePaso;
-    protected Label labFecha;
-    protected Label labJornada1;
-    protected Label labJornada;
-    protected Label Label2;
-    protected Table Table1;
-    protected Label Label1;
-
     protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -70,6 +62,38 @@ public partial class Default2 : System.Web.UI.Page
         mostarAciertosUsuario(db);
         db.Dispose();
 
+    }
+
+    // Muestra la jornada activa y, para el usuario de la sesion, los aciertos de cada quiniela en la que tiene columna
+    private void mostarAciertosUsuario(quinielonEntities db)
+    {
+        usuario user = (usuario)Session["user"];
+        if (user == null)
+            return;
+
+        quiniela activa = db.quiniela.Where(q => q.activa == true).FirstOrDefault();
+        if (activa != null)
+        {
+            labJornada.Text = activa.jornada.id.ToString();
+            labFecha.Text = activa.jornada.fecha.Value.ToShortDateString();
+        }
+
+        TableRow fila;
+        TableCell celda;
+        foreach (columna c in db.columna.Where(col => col.usuario.id_fb == user.id_fb).OrderByDescending(col => col.quiniela.id).ToList())
+        {
+            fila = new TableRow();
+            celda = new TableCell();
+            celda.Text = c.quiniela.jornada.id.ToString();
+            fila.Cells.Add(celda);
+            celda = new TableCell();
+            celda.Text = c.quiniela.jornada.fecha.Value.ToShortDateString();
+            fila.Cells.Add(celda);
+            celda = new TableCell();
+            celda.Text = c.aciertos.ToString();
+            fila.Cells.Add(celda);
+            Table1.Rows.Add(fila);
+        }
     }
 
 }

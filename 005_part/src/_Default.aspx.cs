@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -19,5 +20,37 @@ public partial class _Default : System.Web.UI.Page
 
         ctx.Dispose();
 
+    }
+
+    // Muestra la jornada activa y, para el usuario de la sesion, los aciertos de cada quiniela en la que tiene columna
+    private void mostarAciertosUsuario(quinielonEntities db)
+    {
+        usuario user = (usuario)Session["user"];
+        if (user == null)
+            return;
+
+        quiniela activa = db.quiniela.Where(q => q.activa == true).FirstOrDefault();
+        if (activa != null)
+        {
+            labJornada.Text = activa.jornada.id.ToString();
+            labFecha.Text = activa.jornada.fecha.Value.ToShortDateString();
+        }
+
+        TableRow fila;
+        TableCell celda;
+        foreach (columna c in db.columna.Where(col => col.usuario.id_fb == user.id_fb).OrderByDescending(col => col.quiniela.id).ToList())
+        {
+            fila = new TableRow();
+            celda = new TableCell();
+            celda.Text = c.quiniela.jornada.id.ToString();
+            fila.Cells.Add(celda);
+            celda = new TableCell();
+            celda.Text = c.quiniela.jornada.fecha.Value.ToShortDateString();
+            fila.Cells.Add(celda);
+            celda = new TableCell();
+            celda.Text = c.aciertos.ToString();
+            fila.Cells.Add(celda);
+            Table1.Rows.Add(fila);
+        }
     }
 }
