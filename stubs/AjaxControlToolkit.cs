@@ -76,7 +76,9 @@ namespace AjaxControlToolkit
     if (!box || box.acxAttached) return;
     box.acxAttached = true;
     box.setAttribute('autocomplete', 'off');
-    var list = document.createElement('ul'), timer = null;
+    var list = document.getElementById(listId), timer = null;
+    if (list) list.parentNode.removeChild(list); // left by the box an UpdatePanel replaced
+    list = document.createElement('ul');
     list.id = listId;
     list.className = 'autocomplete_completionListElement';
     list.style.cssText = 'position:absolute;display:none;z-index:1000;margin:0;padding:0;' +

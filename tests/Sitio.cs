@@ -29,6 +29,9 @@ namespace Quinielon.Tests
             { BaseAddress = new Uri(Sitio) };
         }
 
+        /// <summary>Nombre en el formulario de un control de la pagina de contenido.</summary>
+        public static string Campo(string id) => "ctl00$ContentPlaceHolder1$" + id;
+
         public HttpResponseMessage Get(string ruta) => Guardar(http.GetAsync(ruta).Result);
 
         /// <summary>Envia el formulario de la pagina actual con los campos dados, como un clic.</summary>
@@ -38,6 +41,16 @@ namespace Quinielon.Tests
                 .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
             foreach (var c in campos) form[c.Key] = c.Value;
             return Guardar(http.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
+        }
+
+        /// <summary>Crea una quiniela en nueva.aspx con la jornada dada (1 a 10) y los equipos Local1..15, Visitante1..15.</summary>
+        public Navegador CrearQuiniela(int jornada)
+        {
+            Get("nueva.aspx");
+            var campos = new Dictionary<string, string> { [Campo("DropDownList1")] = jornada.ToString(), [Campo("Button1")] = "Crear chiquiniela" };
+            for (int i = 1; i <= 30; i++) campos[Campo("TextBox" + i)] = (i % 2 == 1 ? "Local" : "Visitante") + (i + 1) / 2;
+            Post(campos);
+            return this;
         }
 
         /// <summary>Entra con la cuenta de Facebook que nombra el codigo (home2 la da de alta).</summary>

@@ -277,8 +277,9 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         }
 
         quinielonModel.quinielonEntities db = new quinielonModel.quinielonEntities();
+        // En memoria: calcularAciertos consulta columnas mientras los recorre
         IQueryable<quinielonModel.partido> partidos = db.partido.Where(p => p.columna.quiniela.activa == true)
-            .OrderBy(p => p.columna.id).ThenBy(p => p.n_partido);
+            .OrderBy(p => p.columna.id).ThenBy(p => p.n_partido).ToList().AsQueryable();
 
         // La fila n de la tabla es la del partido n; su "seleccionado" es "1", "3" (X) o "2"
         foreach (quinielonModel.partido p in partidos)

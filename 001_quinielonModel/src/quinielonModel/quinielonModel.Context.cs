@@ -19,9 +19,6 @@ namespace quinielonModel
 {
     #region Contexts
     
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
     public partial class quinielonEntities : ObjectContext
     {
         #region Constructors
@@ -62,10 +59,7 @@ namespace quinielonModel
         #endregion
     
         #region ObjectSet Properties
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<facebookApp> facebookApp
         {
             get
@@ -78,10 +72,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<facebookApp> _facebookApp;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<usuario> usuario
         {
             get
@@ -94,10 +85,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<usuario> _usuario;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<quiniela> quiniela
         {
             get
@@ -110,10 +98,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<quiniela> _quiniela;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<columna> columna
         {
             get
@@ -126,10 +111,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<columna> _columna;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<jornada> jornada
         {
             get
@@ -142,10 +124,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<jornada> _jornada;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<partido> partido
         {
             get
@@ -158,10 +137,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<partido> _partido;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<equipo> equipo
         {
             get
@@ -174,10 +150,7 @@ namespace quinielonModel
             }
         }
         private ObjectSet<equipo> _equipo;
-    
-        /// <summary>
-        /// No Metadata Documentation available.
-        /// </summary>
+
         public ObjectSet<usuariosLog> usuariosLog
         {
             get
@@ -193,42 +166,27 @@ namespace quinielonModel
 
         #endregion
         #region AddTo Methods
-    
-        /// <summary>
-        /// Deprecated Method for adding a new object to the usuario EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
-        /// </summary>
+
         public void AddTousuario(usuario usuario)
         {
             base.AddObject("usuario", usuario);
         }
-    
-        /// <summary>
-        /// Deprecated Method for adding a new object to the usuariosLog EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
-        /// </summary>
+
         public void AddTousuariosLog(usuariosLog usuariosLog)
         {
             base.AddObject("usuariosLog", usuariosLog);
         }
-    
-        /// <summary>
-        /// Deprecated Method for adding a new object to the quiniela EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
-        /// </summary>
+
         public void AddToquiniela(quiniela quiniela)
         {
             base.AddObject("quiniela", quiniela);
         }
-    
-        /// <summary>
-        /// Deprecated Method for adding a new object to the columna EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
-        /// </summary>
+
         public void AddTocolumna(columna columna)
         {
             base.AddObject("columna", columna);
         }
-    
-        /// <summary>
-        /// Deprecated Method for adding a new object to the partido EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
-        /// </summary>
+
         public void AddTopartido(partido partido)
         {
             base.AddObject("partido", partido);
