@@ -38,6 +38,7 @@ namespace Quinielon.Tests
             Datos.SinQuinielas();
             nav.Get("jornada.aspx");
             Assert.EndsWith("/nuevaError.aspx", nav.Url.AbsolutePath);
+            Assert.Contains("No hay chiquinielas para rellenar", nav.Html);
         }
 
         [Fact]
@@ -67,7 +68,7 @@ namespace Quinielon.Tests
             int avisos = Datos.Posts().Length;
             Clic(nav, "15_3");
             nav.Post(new Dictionary<string, string> { [Navegador.Campo("Button1")] = "Guardar resultados" });
-            Assert.Equal(2, Datos.Cuenta("SELECT count(*) FROM partido WHERE n_partido = 15 AND resultado = '3'"));
+            Assert.Equal(Datos.Cuenta("SELECT count(*) FROM usuario"), Datos.Cuenta("SELECT count(*) FROM partido WHERE n_partido = 15 AND resultado = '3'"));
             Assert.Equal(6, Datos.Valor("SELECT aciertos FROM columna WHERE usuario = $1", "100000002"));
             Assert.Equal(0, Datos.Valor("SELECT aciertos FROM columna WHERE usuario = $1", "100000001"));
             Assert.Contains("/100000001/apprequests\tResultados: máximo acertante: Usuario100000002 con 6 aciertos", Datos.Posts().Skip(avisos));
