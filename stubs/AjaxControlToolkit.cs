@@ -3,7 +3,6 @@
 // The extenders render no HTML: each emits a startup script (plain JavaScript) that
 // attaches its behaviour to the target control.
 using System;
-using System.Text;
 using System.Web;
 using System.Web.UI;
 
@@ -30,13 +29,10 @@ namespace AjaxControlToolkit
             ScriptManager.RegisterStartupScript(extender, typeof(Extender), key, script + "\n", true);
         }
 
-        // A quoted JavaScript string, non-ASCII escaped too: the page may be read in another charset.
+        // A quoted JavaScript string.
         public static string Js(string s)
         {
-            var sb = new StringBuilder();
-            foreach (char c in HttpUtility.JavaScriptStringEncode(s ?? "", true))
-                sb.Append(c < 128 ? c.ToString() : "\\u" + ((int)c).ToString("x4"));
-            return sb.ToString();
+            return HttpUtility.JavaScriptStringEncode(s ?? "", true);
         }
     }
 

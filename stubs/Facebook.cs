@@ -30,7 +30,6 @@ namespace Facebook
                 throw new InvalidOperationException("(OAuthException) Invalid verification code format.");
             var result = new Dictionary<string, object>();
             result["access_token"] = FacebookClient.UserTokenPrefix + id;
-            result["expires"] = "5183999";
             return result;
         }
     }
