@@ -27,11 +27,16 @@ namespace Facebook
         {
             long id;
             if (!long.TryParse(code, out id))
-                throw new InvalidOperationException("(OAuthException) Invalid verification code format.");
+                throw new FacebookOAuthException("(OAuthException) Invalid verification code format.");
             var result = new Dictionary<string, object>();
             result["access_token"] = FacebookClient.UserTokenPrefix + id;
             return result;
         }
+    }
+
+    public class FacebookOAuthException : Exception
+    {
+        public FacebookOAuthException(string message) : base(message) { }
     }
 
     public class FacebookClient
@@ -48,7 +53,7 @@ namespace Facebook
         {
             CheckToken();
             if (path != "/me" || !accessToken.StartsWith(UserTokenPrefix))
-                throw new InvalidOperationException("(OAuthException) An active access token must be used to query information about the current user.");
+                throw new FacebookOAuthException("(OAuthException) An active access token must be used to query information about the current user.");
             string id = accessToken.Substring(UserTokenPrefix.Length);
             var me = new Dictionary<string, object>();
             me["id"] = id;
@@ -77,7 +82,7 @@ namespace Facebook
         private void CheckToken()
         {
             if (string.IsNullOrEmpty(accessToken))
-                throw new InvalidOperationException("(OAuthException) An access token is required to request this resource.");
+                throw new FacebookOAuthException("(OAuthException) An access token is required to request this resource.");
         }
     }
 }

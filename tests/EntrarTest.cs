@@ -20,10 +20,11 @@ namespace Quinielon.Tests
         }
 
         [Fact]
-        public void SinCodigoNoDaDeAltaANadie()
+        public void SinCodigoOSinElStateDeLaSesionNoDaDeAltaANadie()
         {
             long usuarios = Datos.Cuenta("SELECT count(*) FROM usuario");
             new Navegador(seguirRedirecciones: false).Get("home2.aspx");
+            new Navegador(seguirRedirecciones: false).Get("home2.aspx?code=100000004");
             Assert.Equal(usuarios, Datos.Cuenta("SELECT count(*) FROM usuario"));
         }
 
@@ -35,6 +36,7 @@ namespace Quinielon.Tests
 
             new Navegador().Entrar("home2.aspx", "100000002");
             long logs = Datos.Cuenta(Logs, 100000002L);
+            new Navegador(seguirRedirecciones: false).Get("home.aspx?code=100000002");
             var nav = new Navegador().Entrar("home.aspx", "100000002");
             Assert.EndsWith("/home.aspx", nav.Url.AbsolutePath);
             Assert.Contains("Usuario100000002 Prueba", nav.Html);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -39,6 +40,11 @@ namespace Quinielon.Tests
             nav.Get("jornada.aspx");
             Assert.EndsWith("/nuevaError.aspx", nav.Url.AbsolutePath);
             Assert.Contains("No hay chiquinielas para rellenar", nav.Html);
+
+            Datos.Valor("DELETE FROM usuario WHERE id_fb = $1", "100000001");
+            nav = new Navegador().Entrar("home2.aspx", "100000002").CrearQuiniela(4);
+            nav.Get("jornada.aspx");
+            Assert.Matches("labJornada\">4<", nav.Html);
         }
 
         [Fact]
@@ -65,9 +71,13 @@ namespace Quinielon.Tests
             Assert.Contains("Faltan partidos por marcar", nav.Html);
             Assert.Equal(0, Datos.Cuenta("SELECT count(*) FROM partido WHERE resultado IS NOT NULL"));
 
+            Datos.Valor("INSERT INTO usuario (id_fb) VALUES ('100000005')");
             int avisos = Datos.Posts().Length;
             Clic(nav, "15_3");
-            nav.Post(new Dictionary<string, string> { [Navegador.Campo("Button1")] = "Guardar resultados" });
+            var guardar = nav.Post(new Dictionary<string, string> { [Navegador.Campo("Button1")] = "Guardar resultados" });
+            Datos.Valor("DELETE FROM usuario WHERE id_fb = '100000005'");
+            Assert.Equal(HttpStatusCode.OK, guardar.StatusCode);
+            Assert.Equal(Datos.Cuenta("SELECT count(*) FROM usuario"), Datos.Posts().Skip(avisos).Count());
             Assert.Equal(Datos.Cuenta("SELECT count(*) FROM usuario"), Datos.Cuenta("SELECT count(*) FROM partido WHERE n_partido = 15 AND resultado = '3'"));
             Assert.Equal(6, Datos.Valor("SELECT aciertos FROM columna WHERE usuario = $1", "100000002"));
             Assert.Equal(0, Datos.Valor("SELECT aciertos FROM columna WHERE usuario = $1", "100000001"));

@@ -67,7 +67,9 @@ namespace Quinielon.Tests
             opciones.AddArguments("--headless", "--no-sandbox", "--disable-gpu", "--disable-background-networking", "--no-first-run");
             using var chrome = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin", "chromedriver"), opciones);
             var espera = new WebDriverWait(chrome, TimeSpan.FromSeconds(10));
-            chrome.Navigate().GoToUrl(Navegador.Sitio + "home2.aspx?code=100000001");
+            // Chromium sin red no llega al dialogo de Facebook: entra con la sesion de un Navegador
+            chrome.Navigate().GoToUrl(Navegador.Sitio + "invitado.aspx");
+            chrome.Manage().Cookies.AddCookie(new Cookie("ASP.NET_SessionId", new Navegador().Entrar("home2.aspx", "100000001").Sesion));
             chrome.Navigate().GoToUrl(Navegador.Sitio + "nueva.aspx");
 
             chrome.FindElement(By.Name(Navegador.Campo("TextBox1"))).SendKeys("Real");

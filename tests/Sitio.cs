@@ -19,13 +19,15 @@ namespace Quinielon.Tests
     public class Navegador
     {
         public const string Sitio = "http://127.0.0.1:8080/";
+        readonly CookieContainer cookies = new CookieContainer();
         readonly HttpClient http;
         public string Html { get; private set; }
         public Uri Url { get; private set; }
+        public string Sesion => cookies.GetCookies(new Uri(Sitio))["ASP.NET_SessionId"].Value;
 
         public Navegador(bool seguirRedirecciones = true)
         {
-            http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = seguirRedirecciones })
+            http = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = seguirRedirecciones })
             { BaseAddress = new Uri(Sitio) };
         }
 
@@ -53,10 +55,13 @@ namespace Quinielon.Tests
             return this;
         }
 
-        /// <summary>Entra con la cuenta de Facebook que nombra el codigo (home2 la da de alta).</summary>
+        /// <summary>Entra con la cuenta de Facebook que nombra el codigo (home2 la da de alta),
+        /// con el state que index.aspx manda al dialogo de Facebook y este devuelve.</summary>
         public Navegador Entrar(string pagina, string cuenta)
         {
-            Get(pagina + "?code=" + cuenta);
+            var dialogo = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false })
+                .GetAsync(Sitio + "index.aspx").Result.Headers.Location;
+            Get(pagina + "?code=" + cuenta + "&state=" + Regex.Match(dialogo.Query, "state=(\\w+)").Groups[1].Value);
             return this;
         }
 

@@ -66,15 +66,21 @@ public static class Utils
         var tokenResult = (IDictionary<string, object>)oAuth.GetApplicationAccessToken();
         var mapeo = new Dictionary<string, object>();
         mapeo["message"] = mensaje;
-        // This context is never disposed here.
         quinielonModel.quinielonEntities entities = new quinielonModel.quinielonEntities();
         List<quinielonModel.usuario> admins = entities.usuario.Select(u => u).ToList();
+        entities.Dispose();
         foreach (quinielonModel.usuario usuario in admins)
         {
-            // A null or expired token makes this call fail, which stops the loop for the remaining
-            // users.
-            FacebookClient facebookClient = new FacebookClient(usuario.token);
-            facebookClient.Post("/" + usuario.id_fb + "/apprequests", mapeo);
+            // A null or expired token makes this call fail; that user gets no request and the loop
+            // goes on with the remaining users.
+            try
+            {
+                FacebookClient facebookClient = new FacebookClient(usuario.token);
+                facebookClient.Post("/" + usuario.id_fb + "/apprequests", mapeo);
+            }
+            catch (FacebookOAuthException)
+            {
+            }
         }
     }
 

@@ -63,7 +63,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             else
             {                              
                 // Si hay quiniela
-                quinielonModel.usuario usuario = db.usuario.Where(u => u.id_fb.Equals("100000001")).First();
+                quinielonModel.usuario usuario = db.usuario.Where(u => u.id_fb.Equals(user.id_fb)).First();
                 // Only the first row is read for the date and matchday, because every row belongs
                 // to the same active pool. ToShortDateString follows the server's current culture.
                 labFecha.Text = joinResult.FirstOrDefault().fecha.ToShortDateString();

@@ -20,7 +20,8 @@ public partial class _Default : System.Web.UI.Page
         string verificationCode = Request["code"];
         String accessToken = "";
         quinielonModel.quinielonEntities _db = new quinielonModel.quinielonEntities();
-        if (verificationCode != null)
+        // A code without this session's state (see index.aspx) may come from another account.
+        if (verificationCode != null && Request["state"] != null && Request["state"] == (string)Session["state"])
         {
             var fb = new FacebookOAuthClient();
             quinielonModel.facebookApp fbApp = Utils.getAppInfo();

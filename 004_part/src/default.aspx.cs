@@ -21,7 +21,8 @@ public partial class Default2 : System.Web.UI.Page
 
         quinielonEntities db = new quinielonEntities();
 
-        if (code != null)
+        // Sólo vale el código que llega con el state de esta sesión (ver index.aspx)
+        if (code != null && Request["state"] != null && Request["state"] == (string)Session["state"])
         {
             FacebookOAuthClient oAuth = new FacebookOAuthClient();
 

@@ -118,9 +118,9 @@ using DataSetTableAdapters;
                 {
                     myImage = new Image();
                     celda = new TableCell();
-                    // The IDs must be unique inside the table, so the participant index is
-                    // combined with the option.
-                    celda.ID = i.ToString() + "_1";
+                    // The IDs must be unique inside the table, so the match number and the
+                    // participant index are combined with the option.
+                    celda.ID = r.n_partido.ToString() + "_" + i.ToString() + "_1";
                     myImage.ImageUrl = "pics/p_1.png";
                     myImage.Height = 20;
                     myImage.Width = 14;
@@ -129,7 +129,7 @@ using DataSetTableAdapters;
 
                     myImage = new Image();
                     celda = new TableCell();
-                    celda.ID = i.ToString() + "_X";
+                    celda.ID = r.n_partido.ToString() + "_" + i.ToString() + "_X";
                     myImage.ImageUrl = "pics/p_x.png";
                     myImage.Height = 20;
                     myImage.Width = 14;
@@ -139,7 +139,7 @@ using DataSetTableAdapters;
                     myImage = new Image();
                     celda = new TableCell();
                     celda.Style.Value = "padding-right: 3px;";
-                    celda.ID = i.ToString() + "_2";
+                    celda.ID = r.n_partido.ToString() + "_" + i.ToString() + "_2";
                     myImage.ImageUrl = "pics/p_2.png";
                     myImage.Height = 20;
                     myImage.Width = 14;

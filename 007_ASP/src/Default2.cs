@@ -263,6 +263,7 @@ namespace ASP {
                             || (max == null))) {
                     this.Session["Error"] = "Para poder crear una quiniela nueva es necesario poner los resultados de la actual." +
                         " Puedes hacerlo en \'Chiquiniela de la Jornada\'";
+                    db.Dispose();
                     // Passing true ends the request at this point. In this framework that is done
                     // by throwing ThreadAbortException, which this line raises outside the try
                     // block.

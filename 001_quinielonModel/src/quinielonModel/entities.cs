@@ -244,8 +244,8 @@ namespace quinielonModel {
             set {
                 this.OntokenChanging(value);
                 this.ReportPropertyChanging("token");
-                // Nullable; a usuario without a token is allowed here, but AppRequest(string)
-                // passes it straight to FacebookClient.
+                // Nullable; a usuario without a token is allowed here, and AppRequest(string)
+                // skips him when FacebookClient refuses it.
                 _token = StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("token");
                 this.OntokenChanged();
