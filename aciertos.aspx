@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="005_part/src/_Default.aspx.cs" Inherits="_Default" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="aciertos.aspx.cs" Inherits="_Default" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <p>Jornada <asp:Label ID="labJornada" runat="server" /> del <asp:Label ID="labFecha" runat="server" /></p>
     <asp:Table ID="Table1" runat="server" />

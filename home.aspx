@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="004_part/src/default.aspx.cs" Inherits="Default2" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="home.aspx.cs" Inherits="Default2" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Label ID="labQuePaso" runat="server" />
     <p>Jornada <asp:Label ID="labJornada" runat="server" /><asp:Label ID="labJornada1" runat="server" />

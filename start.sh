@@ -35,7 +35,7 @@ fi
 if [ -n "$NUEVO" ]; then
     psql -q -h 127.0.0.1 -p $PUERTO_PG -U postgres -c "CREATE DATABASE quinielon"
     psql -q -h 127.0.0.1 -p $PUERTO_PG -U postgres -d quinielon -v ON_ERROR_STOP=1 \
-        -f "$RAIZ/001_quinielonModel/src/quinielonModel/quinielonModel.sql"
+        -f "$RAIZ/quinielonModel/src/quinielonModel/quinielonModel.sql"
 fi
 
 # fastcgi-mono-server4 (xsp4 no arranca con el Mono de Debian)
