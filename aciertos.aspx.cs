@@ -12,18 +12,18 @@ public partial class _Default : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        // The context is created here and disposed after mostarAciertosUsuario returns, so that
+        // The context is created here and disposed after mostrarAciertosUsuario returns, so that
         // method must finish all its queries before the page goes on.
         quinielonEntities ctx = new quinielonEntities();
 
-        mostarAciertosUsuario(ctx);
+        mostrarAciertosUsuario(ctx);
 
         ctx.Dispose();
 
     }
 
     // Muestra la jornada activa y, para el usuario de la sesion, los aciertos de cada quiniela en la que tiene columna
-    private void mostarAciertosUsuario(quinielonEntities db)
+    private void mostrarAciertosUsuario(quinielonEntities db)
     {
         usuario user = (usuario)Session["user"];
         if (user == null)

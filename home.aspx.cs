@@ -60,13 +60,13 @@ public partial class Default2 : System.Web.UI.Page
             db.SaveChanges();
         }
 
-        mostarAciertosUsuario(db);
+        mostrarAciertosUsuario(db);
         db.Dispose();
 
     }
 
     // Muestra la jornada activa y, para el usuario de la sesion, los aciertos de cada quiniela en la que tiene columna
-    private void mostarAciertosUsuario(quinielonEntities db)
+    private void mostrarAciertosUsuario(quinielonEntities db)
     {
         usuario user = (usuario)Session["user"];
         if (user == null)

@@ -272,8 +272,8 @@ namespace ASP {
                 // The open round is set inactive only in memory. The change is saved by the same
                 // SaveChanges call that stores the new round, so both happen together or not at
                 // all.
-                quinielonModel.quiniela quiniNew = db.quiniela.Where(quin => (quin.activa == true)).First();
-                quiniNew.activa = false;
+                quinielonModel.quiniela quiniActiva = db.quiniela.Where(quin => (quin.activa == true)).First();
+                quiniActiva.activa = false;
             }
             // The matchday is picked by its position in the list, not by its value: the first
             // entry (index 0) maps to jornada id 1. This relies on the list order matching the ids

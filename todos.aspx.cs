@@ -189,52 +189,52 @@ using DataSetTableAdapters;
             hash.Add(4, r.JESUS);
             hash.Add(2, r.LUIS);
 
-            int rn;
-            int cont;
+            int pronostico;
+            int posicion;
 
-            int fin=1;
+            int jugador=1;
             // The first three cells are Nº, Local and Visitante, so participant 1's cells start at
             // index 3. Each later participant starts three cells further on.
-            int ban = 3;
+            int inicio = 3;
 
             //en cada iteracion cambiaremos de persona.
-            while (fin <= hash.Count)
+            while (jugador <= hash.Count)
             {
                 //bucle por jugadores
-                if (hash[fin] != null)
+                if (hash[jugador] != null)
                 {
-                    rn = int.Parse( hash[fin].ToString());
+                    pronostico = int.Parse( hash[jugador].ToString());
 
                     //sumamos el desplazamiento segun el pronostico
-                    cont = ban;
+                    posicion = inicio;
                     // The value 1 marks the first cell, 3 (draw) marks the middle X cell and 2
                     // marks the third cell. For example, participant 2 with prediction 2 gives
-                    // ban=6 and cont=8.
-                    switch (rn)
+                    // inicio=6 and posicion=8.
+                    switch (pronostico)
                     {
                         case 1:
-                            cont = ban;
+                            posicion = inicio;
                             break;
                         case 2:
-                            cont = ban + 2;
+                            posicion = inicio + 2;
                             break;
                         case 3:
-                            cont = ban + 1;
+                            posicion = inicio + 1;
                             break;
                         default:
-                            cont = ban;
+                            posicion = inicio;
                             break;
                     }
 
-                    Image myImage = (Image)fila.Cells[cont].Controls[0];
+                    Image myImage = (Image)fila.Cells[posicion].Controls[0];
 
                     // Swapping the image highlights the chosen option in place.
                     myImage.ImageUrl = "pics/p_xx.png";
                 }
 
 
-                fin++;
-                ban += 3;
+                jugador++;
+                inicio += 3;
             }
         }
     }

@@ -67,9 +67,9 @@ public static class Utils
         var mapeo = new Dictionary<string, object>();
         mapeo["message"] = mensaje;
         quinielonModel.quinielonEntities entities = new quinielonModel.quinielonEntities();
-        List<quinielonModel.usuario> admins = entities.usuario.Select(u => u).ToList();
+        List<quinielonModel.usuario> usuarios = entities.usuario.Select(u => u).ToList();
         entities.Dispose();
-        foreach (quinielonModel.usuario usuario in admins)
+        foreach (quinielonModel.usuario usuario in usuarios)
         {
             // A null or expired token makes this call fail; that user gets no request and the loop
             // goes on with the remaining users.
@@ -91,7 +91,7 @@ public static class Utils
     public static Control FindControlIterative(Control root, string id)
     {
         Control look = root;
-        List<Control> stack = new List<Control>();
+        List<Control> queue = new List<Control>();
 
         while (look != null)
         {
@@ -115,19 +115,19 @@ public static class Utils
                     // Controls without children are not queued, which keeps the queue small.
                     if (control.HasControls())
                     {
-                        stack.Add(control);
+                        queue.Add(control);
                     }
                 }
             }
 
-            if (stack.Count == 0)
+            if (queue.Count == 0)
             {
                 break;
             }
             // Taking index 0 gives first-in first-out order, so shallower matches are found before
             // deeper ones.
-            look = stack[0];
-            stack.Remove(look);
+            look = queue[0];
+            queue.Remove(look);
         }
 
         // Null when no control in the tree has that id; a null id matches the first control whose
