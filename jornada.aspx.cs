@@ -35,7 +35,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
     protected void Page_Load(object sender, EventArgs e)
@@ -83,7 +83,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             // redirect again.
             throw;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             db.Dispose();
             Session["Error"] = "Error: por favor revisa los datos y vuelve a intentarlo";
@@ -310,8 +310,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         if (!IsPostBack)
         {
             ImageButton img = (ImageButton) Utils.FindControlIterative(this, idImagen);
-            string id = img.ID;
-            string[] split = id.Split(new char[] { '_' });
+            string[] split = img.ID.Split(new char[] { '_' });
 
             img.Attributes["seleccionado"] = "1";
             img.ImageUrl = "pics/p_xx.png";
@@ -324,7 +323,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             fila.Attributes["seleccionado"] = split[1];
             
             ImageButton otroImg;
-            switch (int.Parse(split[1].ToString()))
+            switch (int.Parse(split[1]))
             {
 
                 case 1:
@@ -372,8 +371,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     {
 
         ImageButton img = (ImageButton)Utils.FindControlIterative(this, idImagen);
-        string id = img.ID;
-        string[] split = id.Split(new char[] { '_' });
+        string[] split = img.ID.Split(new char[] { '_' });
 
         img.Attributes["seleccionado"] = "1";
         img.ImageUrl = "pics/p_xx.png";
@@ -382,7 +380,7 @@ public class Default2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
         fila.Attributes["seleccionado"] = split[1];
       
         ImageButton otroImg;
-        switch (int.Parse(split[1].ToString()))
+        switch (int.Parse(split[1]))
         {
 
             case 1:

@@ -285,8 +285,6 @@ namespace ASP {
             // chosen jornada must exist and have a date.
             quiniela.año = jornada.fecha.Value.Year;
             quiniela.jornada = jornada;
-            // The user read from session is not used in the rest of this method.
-            quinielonModel.usuario user = ((quinielonModel.usuario)(this.Session["user"]));
             try {
                 // Every registered user gets one column, and each column gets its own full set of
                 // fifteen matches. With 20 users, one save writes 1 round, 20 columns and 300
@@ -319,25 +317,23 @@ namespace ASP {
         }
         
         private void AddPartidos(quinielonModel.columna c, quinielonModel.quinielonEntities db) {
-			{
-				quinielonModel.partido partido;
-				// Each pass reads one match from two adjacent boxes: i = 1, 3, ..., 29 gives the
-				// pairs (1,2), (3,4) ... (29,30), fifteen matches in all. The odd box is the home
-				// team and the even box the away team, so the boxes must keep this numbering.
-				for (int i = 1; (i <= 30); i = (i + 2)) {
-					partido = new quinielonModel.partido();
-					partido.columna = c;
-					// The box is looked up by name under Controls[0], so the text boxes have to
-					// sit in that subtree and keep their "TextBox" + number IDs.
-					partido.e_local = ((System.Web.UI.WebControls.TextBox)(Utils.FindControlIterative(this.Controls[0], ("TextBox" + i.ToString())))).Text;
-					partido.e_visitante = ((System.Web.UI.WebControls.TextBox)(Utils.FindControlIterative(this.Controls[0], ("TextBox" + (i + 1).ToString())))).Text;
-					// Match number is (i + 1) / 2 in integer division, so i = 1 gives 1, i = 15
-					// gives 8 and i = 29 gives 15.
-					partido.n_partido = ((System.Nullable<int>)((i + 1) / 2));
-					c.partido.Add(partido);
-					db.AddTopartido(partido);
-				}
-			}
+            quinielonModel.partido partido;
+            // Each pass reads one match from two adjacent boxes: i = 1, 3, ..., 29 gives the
+            // pairs (1,2), (3,4) ... (29,30), fifteen matches in all. The odd box is the home
+            // team and the even box the away team, so the boxes must keep this numbering.
+            for (int i = 1; (i <= 30); i = (i + 2)) {
+                partido = new quinielonModel.partido();
+                partido.columna = c;
+                // The box is looked up by name under Controls[0], so the text boxes have to
+                // sit in that subtree and keep their "TextBox" + number IDs.
+                partido.e_local = ((System.Web.UI.WebControls.TextBox)(Utils.FindControlIterative(this.Controls[0], ("TextBox" + i.ToString())))).Text;
+                partido.e_visitante = ((System.Web.UI.WebControls.TextBox)(Utils.FindControlIterative(this.Controls[0], ("TextBox" + (i + 1).ToString())))).Text;
+                // Match number is (i + 1) / 2 in integer division, so i = 1 gives 1, i = 15
+                // gives 8 and i = 29 gives 15.
+                partido.n_partido = (i + 1) / 2;
+                c.partido.Add(partido);
+                db.AddTopartido(partido);
+            }
         }
     }
 }

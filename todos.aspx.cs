@@ -48,7 +48,7 @@ using DataSetTableAdapters;
         private void dibujarTabla(List<usuario> usuarios, DataSet.GET_QUINIELA_ACTIVA_TODOSDataTable resultado)
         {
 
-            Image myImage = new Image();
+            Image myImage;
 
             //cabeceras NOMBRE
             TableRow fila = new TableRow();
@@ -206,7 +206,6 @@ using DataSetTableAdapters;
                     pronostico = int.Parse( hash[jugador].ToString());
 
                     //sumamos el desplazamiento segun el pronostico
-                    posicion = inicio;
                     // The value 1 marks the first cell, 3 (draw) marks the middle X cell and 2
                     // marks the third cell. For example, participant 2 with prediction 2 gives
                     // inicio=6 and posicion=8.

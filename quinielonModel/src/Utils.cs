@@ -67,7 +67,7 @@ public static class Utils
         var mapeo = new Dictionary<string, object>();
         mapeo["message"] = mensaje;
         quinielonModel.quinielonEntities entities = new quinielonModel.quinielonEntities();
-        List<quinielonModel.usuario> usuarios = entities.usuario.Select(u => u).ToList();
+        List<quinielonModel.usuario> usuarios = entities.usuario.ToList();
         entities.Dispose();
         foreach (quinielonModel.usuario usuario in usuarios)
         {
